@@ -1,0 +1,127 @@
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+
+namespace MetaWebEx
+{
+    /// <summary>
+    /// Describes Napster: three AAC presets plus a choice of recording speed, which the Amazon,
+    /// Deezer and iTunes players do not offer.
+    /// </summary>
+    public class NapsterPlayerApp : PlayerApp
+    {
+        private void DisposeManaged()
+        {
+            this.DisposeUnmanaged();
+        }
+
+        private void DisposeUnmanaged()
+        {
+        }
+
+        /// <summary>
+        /// Clears both the preset list and the speed list before refilling them, so repeated calls
+        /// never duplicate entries.
+        /// </summary>
+        public override void Initialize()
+        {
+            RecordingQualityProfile profile;
+            RecordingQualityProfile profile2;
+            profile = null;
+            profile2 = null;
+            RecordingQualityProfile item = null;
+            RecordingSpeed speed2;
+            speed2 = null;
+            RecordingSpeed speed5 = null;
+            this._isInstalled = false;
+            this._installPath = string.Empty;
+            item = new RecordingQualityProfile();
+            item.Id = "AAC_096";
+            item.Title = "Good";
+            item.IsLossless = false;
+            // The lowest preset here is 96 kbps, below the 128 kbps floor used by the other
+            // players.
+            item.BitRate = 96;
+            item.SuggestedEncodingProfile = "AAC_096.ini";
+            item.SuggestedEncodingMetaProfile = "meta21.ini";
+            profile = new RecordingQualityProfile();
+            profile.Id = "AAC_192";
+            profile.Title = "Better";
+            profile.IsLossless = false;
+            profile.BitRate = 192;
+            // The middle preset (192 kbps) is the default.
+            profile.IsDefault = true;
+            profile.SuggestedEncodingProfile = "AAC_192.ini";
+            profile.SuggestedEncodingMetaProfile = "meta21.ini";
+            profile2 = new RecordingQualityProfile();
+            profile2.Id = "AAC_320";
+            profile2.Title = "Best";
+            profile2.IsLossless = false;
+            profile2.BitRate = 320;
+            profile2.SuggestedEncodingProfile = "AAC_320.ini";
+            profile2.SuggestedEncodingMetaProfile = "meta21.ini";
+            this._recordingQualityProfiles.Clear();
+            this._recordingQualityProfiles.Add(item);
+            this._recordingQualityProfiles.Add(profile);
+            this._recordingQualityProfiles.Add(profile2);
+            speed2 = new RecordingSpeed();
+            speed2.Id = "Normal";
+            speed2.Title = "Normal (1x)";
+            // Normal speed is the default and the only speed marked default.
+            speed2.IsDefault = true;
+            speed2.Speed = 1;
+            speed2.IsShowWarning = false;
+            speed5 = new RecordingSpeed();
+            speed5.Id = "High";
+            speed5.Title = "High (2x)";
+            speed5.IsDefault = false;
+            speed5.Speed = 5;
+            speed5.IsShowWarning = false;
+            // The speed list is cleared separately from the preset list, so each is rebuilt
+            // independently.
+            this._recordingSpeeds.Clear();
+            this._recordingSpeeds.Add(speed2);
+            this._recordingSpeeds.Add(speed5);
+        }
+
+        public override bool IsInstalled
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                // Re-runs Initialize first, so both lists are rebuilt and the install fields reset
+                // on each read.
+                this.Initialize();
+                bool flag = this._isInstalled;
+                return flag;
+            }
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    this.DisposeManaged();
+                }
+                finally
+                {
+                    // In a finally block, so base cleanup is not skipped when DisposeManaged
+                    // throws.
+                    base.Dispose(true);
+                }
+                return;
+            }
+            try
+            {
+                this.DisposeUnmanaged();
+            }
+            finally
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}
