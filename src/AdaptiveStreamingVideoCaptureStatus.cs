@@ -84,7 +84,7 @@ class AdaptiveStreamingVideoCaptureStatus : ValteDor.VideoCaptureStatus
         overallDroppedAndInsertedVideoFrameSec_byEncoder_Base = OverallDroppedAndInsertedVideoFrameSec_byEncoder;
         OverallDroppedAndInsertedVideoFrameSec_byEncoder = 0;
 
-        // VSync bases use +=, so they build up over every segment.
+        // VSync bases are assigned as well, since Update already added them to the live values.
         VSync_Accumulate(VSyncStatus);
     }
 
@@ -151,25 +151,25 @@ class AdaptiveStreamingVideoCaptureStatus : ValteDor.VideoCaptureStatus
         {
             if (vsyncStatus.Audio != null)
             {
-                VSync_Audio_MovieTime_Base += vsyncStatus.Audio.MovieTime;
+                VSync_Audio_MovieTime_Base = vsyncStatus.Audio.MovieTime;
                 vsyncStatus.Audio.MovieTime = 0;
 
-                VSync_Audio_FrameNumber_Base += vsyncStatus.Audio.FrameNumber;
+                VSync_Audio_FrameNumber_Base = vsyncStatus.Audio.FrameNumber;
                 vsyncStatus.Audio.FrameNumber = 0;
 
-                VSync_AudioVideoSyncOffset_Base += vsyncStatus.Audio.AudioVideoSyncOffset;
+                VSync_AudioVideoSyncOffset_Base = vsyncStatus.Audio.AudioVideoSyncOffset;
                 vsyncStatus.Audio.AudioVideoSyncOffset = 0;
             }
 
             if (vsyncStatus.Video != null)
             {
-                VSync_Video_MovieTime_Base += vsyncStatus.Video.MovieTime;
+                VSync_Video_MovieTime_Base = vsyncStatus.Video.MovieTime;
                 vsyncStatus.Video.MovieTime = 0;
 
-                VSync_Video_FrameNumber_Base += vsyncStatus.Video.FrameNumber;
+                VSync_Video_FrameNumber_Base = vsyncStatus.Video.FrameNumber;
                 vsyncStatus.Video.FrameNumber = 0;
 
-                VSync_Video_TotalFramesLost_Base += vsyncStatus.Video.TotalFramesLost;
+                VSync_Video_TotalFramesLost_Base = vsyncStatus.Video.TotalFramesLost;
                 vsyncStatus.Video.TotalFramesLost = 0;
             }
         }

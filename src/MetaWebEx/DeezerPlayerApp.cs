@@ -89,6 +89,7 @@ namespace MetaWebEx
             this._recordingQualityProfiles.Add(item);
             this._recordingQualityProfiles.Add(profile2);
             this._recordingQualityProfiles.Add(profile3);
+            this.FindInstallation();
         }
 
         public override bool IsInstalled

@@ -72,6 +72,7 @@ namespace MetaWebEx
             this._recordingQualityProfiles.Clear();
             this._recordingQualityProfiles.Add(profile);
             this._recordingQualityProfiles.Add(profile2);
+            this.FindInstallation();
         }
 
         public override bool IsInstalled

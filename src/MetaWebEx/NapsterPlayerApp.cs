@@ -19,6 +19,27 @@ namespace MetaWebEx
         {
         }
 
+        public NapsterPlayerApp()
+            : base(PlayerAppId.Napster)
+        {
+            bool flag = false;
+            try
+            {
+                this._mainModuleName = "Napster.exe";
+                this._windowClassName = "";
+                this._maxAllowedInstances = 1;
+                this.Initialize();
+                flag = true;
+            }
+            finally
+            {
+                if (!flag)
+                {
+                    this.Dispose(true);
+                }
+            }
+        }
+
         /// <summary>
         /// Clears both the preset list and the speed list before refilling them, so repeated calls
         /// never duplicate entries.
@@ -82,6 +103,7 @@ namespace MetaWebEx
             this._recordingSpeeds.Clear();
             this._recordingSpeeds.Add(speed2);
             this._recordingSpeeds.Add(speed5);
+            this.FindInstallation();
         }
 
         public override bool IsInstalled

@@ -68,7 +68,7 @@ namespace MetaWebEx
 
         /// <summary>
         /// Returns true only if Close succeeds. If it fails, the process is killed and false is
-        /// returned. Nothing here starts the player again.
+        /// returned. Either way the player is then launched again.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         protected bool Restart()
@@ -83,6 +83,7 @@ namespace MetaWebEx
             {
                 flag = true;
             }
+            this.Launch();
             return flag;
         }
 

@@ -1,0 +1,12 @@
+namespace MetaWebEx
+{
+    public enum PlayerAppId
+    {
+        AmazonMusic,
+        Deezer,
+        ITunes,
+        Napster,
+        Spotify,
+        Tidal
+    }
+}
