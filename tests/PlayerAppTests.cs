@@ -59,6 +59,31 @@ public class PlayerAppTests : IDisposable
     }
 
     [Fact]
+    public void PlayersWithTheirOwnInitializeFindTheirInstallation()
+    {
+        string root = Directory.CreateTempSubdirectory().FullName;
+        string programFiles = Environment.GetEnvironmentVariable("ProgramFiles");
+        foreach (string file in new[] { "Programs/deezer-desktop/Deezer.exe", "iTunes/iTunes.exe", "Napster/Napster.exe" })
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(root, file)));
+            File.WriteAllText(Path.Combine(root, file), "");
+        }
+        Environment.SetEnvironmentVariable("LOCALAPPDATA", root);
+        Environment.SetEnvironmentVariable("ProgramFiles", root);
+        try
+        {
+            Assert.True(new DeezerPlayerApp().IsInstalled);
+            Assert.True(new ItunesPlayerApp().IsInstalled);
+            Assert.Equal(Path.Combine(root, "Napster"), new NapsterPlayerApp().InstallPath);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("ProgramFiles", programFiles);
+            Directory.Delete(root, true);
+        }
+    }
+
+    [Fact]
     public void LaunchStartsACopyThatKillEnds()
     {
         var amazon = new AmazonPlayerApp();

@@ -97,8 +97,8 @@ namespace MetaWebEx
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                // Calls Initialize again, which resets the install fields and rebuilds the presets
-                // before the flag is read.
+                // Calls Initialize again, which resets and looks up the install fields and rebuilds
+                // the presets before the flag is read.
                 this.Initialize();
                 bool flag = this._isInstalled;
                 return flag;

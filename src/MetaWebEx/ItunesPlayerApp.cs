@@ -80,8 +80,8 @@ namespace MetaWebEx
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                // Rebuilds the presets and resets the install fields on every read, before the
-                // flag is returned.
+                // Rebuilds the presets and resets and looks up the install fields on every read,
+                // before the flag is returned.
                 this.Initialize();
                 bool flag = this._isInstalled;
                 return flag;

@@ -112,7 +112,7 @@ namespace MetaWebEx
             get
             {
                 // Re-runs Initialize first, so both lists are rebuilt and the install fields reset
-                // on each read.
+                // and looked up again on each read.
                 this.Initialize();
                 bool flag = this._isInstalled;
                 return flag;
