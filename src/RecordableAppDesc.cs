@@ -10,20 +10,20 @@ using System.Runtime.InteropServices;
 internal struct RecordableAppDesc
 {
 	/// <summary>
-	/// Copies the native description from A_1 into A_0 in native code.
+	/// Copies the native description from source into destination in native code.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void CopyFrom(RecordableAppDesc* A_0, RecordableAppDesc* A_1)
+	public static unsafe void CopyFrom(RecordableAppDesc* destination, RecordableAppDesc* source)
 	{
-		Module1.cqo(A_0, A_1);
+		NativeValueFunctions.CopyRecordableAppDesc(destination, source);
 	}
 
 	/// <summary>
-	/// Releases the native state held at A_0.
+	/// Releases the native state held at desc.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void Release(RecordableAppDesc* A_0)
+	public static unsafe void Release(RecordableAppDesc* desc)
 	{
-		Module1.crl(A_0);
+		NativeValueFunctions.ReleaseRecordableAppDesc(desc);
 	}
 }

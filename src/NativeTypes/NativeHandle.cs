@@ -11,21 +11,21 @@ namespace NativeTypes {
 	public struct NativeHandle
 	{
 		/// <summary>
-		/// Copies the native handle from A_1 into A_0 in native code.
+		/// Copies the native handle from source into destination in native code.
 		/// </summary>
 		[SpecialName]
-		public static unsafe void CopyFrom(NativeHandle* A_0, NativeHandle* A_1)
+		public static unsafe void CopyFrom(NativeHandle* destination, NativeHandle* source)
 		{
-			Module1.fhs(A_0, A_1);
+			NativeValueFunctions.CopyNativeHandle(destination, source);
 		}
 
 		/// <summary>
-		/// Releases the native state held at A_0.
+		/// Releases the native state held at handle.
 		/// </summary>
 		[SpecialName]
-		public static unsafe void Release(NativeHandle* A_0)
+		public static unsafe void Release(NativeHandle* handle)
 		{
-			Module1.fhw(A_0);
+			NativeValueFunctions.ReleaseNativeHandle(handle);
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace std {
 		/// Intentionally empty, since the struct holds no state to copy.
 		/// </summary>
 		[SpecialName]
-		public static unsafe void CopyFrom(PlaceholderValue* A_0, PlaceholderValue* A_1)
+		public static unsafe void CopyFrom(PlaceholderValue* destination, PlaceholderValue* source)
 		{
 		}
 	}
