@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using System.Drawing.Imaging;
 
 internal class ThumbnailPropertiesImpl : MetaWebEx.ThumbnailProperties
 {

@@ -1,6 +1,5 @@
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using System.Web;
 using JalmeRia.MetaWebEx;
 using JalmeRia.MetaWebEx.Providers;
 
@@ -45,11 +44,11 @@ namespace MetaWebEx
         
         #region Dispose and Finalize
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Each branch calls the base Dispose with the same flag in a finally block, so
             // InternetFeature cleanup runs even if the local step throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

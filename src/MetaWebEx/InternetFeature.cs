@@ -1,6 +1,5 @@
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using System.Web;
 using JalmeRia.MetaWebEx;
 using JalmeRia.MetaWebEx.Providers;
 
@@ -47,11 +46,11 @@ namespace MetaWebEx
         /// cleanup.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // True means an explicit Dispose call, false means the finalizer. Both paths still run
             // the base cleanup in a finally block, even when the local step throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
