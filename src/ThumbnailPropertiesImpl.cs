@@ -25,14 +25,12 @@ internal class ThumbnailPropertiesImpl : MetaWebEx.ThumbnailProperties
         // Addition binds tighter than &, so the row rounds up to a multiple of 4. Example: width
         // 10 at 24 bits gives 30+3=33, masked to 32. Integer division makes sub-byte depths count
         // as zero bytes.
-        int stride = Width * (BitsPerPixel / 8) + 3 & ~3;
-        return stride;
+        return Width * (BitsPerPixel / 8) + 3 & ~3;
     }
 
     public int GetSize()
     {
         // Multiplies without an overflow check, and a negative Height gives a negative size.
-        int size = GetStride() * Height;
-        return size;
+        return GetStride() * Height;
     }
 }

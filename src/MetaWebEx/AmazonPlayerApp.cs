@@ -100,8 +100,7 @@ namespace MetaWebEx
                 // Calls Initialize before each read, so the preset list is rebuilt every time this
                 // property is accessed.
                 this.Initialize();
-                bool flag = this._isInstalled;
-                return flag;
+                return this._isInstalled;
             }
         }
 

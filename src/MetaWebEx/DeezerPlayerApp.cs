@@ -100,8 +100,7 @@ namespace MetaWebEx
                 // Calls Initialize again, which resets and looks up the install fields and rebuilds
                 // the presets before the flag is read.
                 this.Initialize();
-                bool flag = this._isInstalled;
-                return flag;
+                return this._isInstalled;
             }
         }
 

@@ -94,16 +94,12 @@ namespace MetaWebEx
         public virtual bool CheckRadioRip() 
         {
             // Returns true when recording from internet radio is allowed.
-            bool temp = _metaWebExManaged.CheckRadioRip();
-
-            return temp;
+            return _metaWebExManaged.CheckRadioRip();
         }
 
         public virtual IUrlIgnoreList GetUrlIgnoreList() 
         {
-            IUrlIgnoreList temp = _metaWebExManaged.GetUrlIgnoreList();
-
-            return temp;
+            return _metaWebExManaged.GetUrlIgnoreList();
         }
 
         /// <summary>

@@ -83,8 +83,7 @@ namespace MetaWebEx
                 // Rebuilds the presets and resets and looks up the install fields on every read,
                 // before the flag is returned.
                 this.Initialize();
-                bool flag = this._isInstalled;
-                return flag;
+                return this._isInstalled;
             }
         }
 

@@ -114,8 +114,7 @@ namespace MetaWebEx
                 // Re-runs Initialize first, so both lists are rebuilt and the install fields reset
                 // and looked up again on each read.
                 this.Initialize();
-                bool flag = this._isInstalled;
-                return flag;
+                return this._isInstalled;
             }
         }
 

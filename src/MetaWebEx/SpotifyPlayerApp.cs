@@ -50,8 +50,7 @@ namespace MetaWebEx
         public override bool Launch()
         {
             // Launches from the default path, keyed by this class's name.
-            bool flag = LaunchUsingDefaultPath("SpotifyPlayerApp");
-            return flag;
+            return LaunchUsingDefaultPath("SpotifyPlayerApp");
         }
 
         public override bool IsInstalled
@@ -61,8 +60,7 @@ namespace MetaWebEx
             {
                 // Initialize runs first, resetting the install fields before the flag is read.
                 this.Initialize();
-                bool flag = this._isInstalled;
-                return flag;
+                return this._isInstalled;
             }
         }
 

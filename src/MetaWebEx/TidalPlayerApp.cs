@@ -46,8 +46,7 @@ namespace MetaWebEx
         public override bool Launch()
         {
             // Launches from the default path, keyed by this class's name.
-            bool flag = LaunchUsingDefaultPath("TidalPlayerApp");
-            return flag;
+            return LaunchUsingDefaultPath("TidalPlayerApp");
         }
 
         public override bool IsInstalled
@@ -58,8 +57,7 @@ namespace MetaWebEx
                 // Calls Initialize each time, which resets the install fields before the flag is
                 // returned.
                 this.Initialize();
-                bool flag = this._isInstalled;
-                return flag;
+                return this._isInstalled;
             }
         }
 
