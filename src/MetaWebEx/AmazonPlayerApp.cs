@@ -53,23 +53,18 @@ namespace MetaWebEx
         /// </summary>
         public override void Initialize()
         {
-            RecordingQualityProfile profile;
-            RecordingQualityProfile profile2;
-            profile = null;
-            profile2 = null;
-            RecordingQualityProfile item = null;
             // Resets the install state on every call, so later reads begin from not installed with
             // an empty path.
             this._isInstalled = false;
             this._installPath = string.Empty;
-            item = new RecordingQualityProfile();
+            RecordingQualityProfile item = new RecordingQualityProfile();
             item.Id = "AAC_128";
             item.Title = "Low";
             item.IsLossless = false;
             item.BitRate = 128;
             item.SuggestedEncodingProfile = "AAC_128.ini";
             item.SuggestedEncodingMetaProfile = "meta21.ini";
-            profile = new RecordingQualityProfile();
+            RecordingQualityProfile profile = new RecordingQualityProfile();
             profile.Id = "AAC_192";
             profile.Title = "Medium";
             profile.IsLossless = false;
@@ -78,7 +73,7 @@ namespace MetaWebEx
             profile.IsDefault = true;
             profile.SuggestedEncodingProfile = "AAC_192.ini";
             profile.SuggestedEncodingMetaProfile = "meta21.ini";
-            profile2 = new RecordingQualityProfile();
+            RecordingQualityProfile profile2 = new RecordingQualityProfile();
             profile2.Id = "AAC_320";
             profile2.Title = "High";
             profile2.IsLossless = false;

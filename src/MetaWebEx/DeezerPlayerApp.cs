@@ -51,22 +51,17 @@ namespace MetaWebEx
         /// </summary>
         public override void Initialize()
         {
-            RecordingQualityProfile profile2;
-            RecordingQualityProfile profile3;
-            profile2 = null;
-            profile3 = null;
-            RecordingQualityProfile item = null;
             this._isInstalled = false;
             this._installPath = string.Empty;
 
-            item = new RecordingQualityProfile();
+            RecordingQualityProfile item = new RecordingQualityProfile();
             item.Id = "MP3_1";
             item.Title = "Standard";
             item.IsLossless = false;
             item.BitRate = 128;
             item.SuggestedEncodingProfile = "MP3_1 (128 kbps).ini";
             item.SuggestedEncodingMetaProfile = "meta09.ini";
-            profile2 = new RecordingQualityProfile();
+            RecordingQualityProfile profile2 = new RecordingQualityProfile();
             profile2.Id = "MP3_6";
             profile2.Title = "Better";
             profile2.IsLossless = false;
@@ -75,7 +70,7 @@ namespace MetaWebEx
             profile2.IsDefault = true;
             profile2.SuggestedEncodingProfile = "MP3_6 (320 kbps).ini";
             profile2.SuggestedEncodingMetaProfile = "meta09.ini";
-            profile3 = new RecordingQualityProfile();
+            RecordingQualityProfile profile3 = new RecordingQualityProfile();
             profile3.Id = "FLAC_001";
             profile3.Title = "Hi Fi";
             // The lossless preset gives a sample rate and bit depth (44100 Hz, 16 bits) instead of

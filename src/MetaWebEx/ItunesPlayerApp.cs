@@ -49,11 +49,9 @@ namespace MetaWebEx
         /// </summary>
         public override void Initialize()
         {
-            RecordingQualityProfile profile = null;
-            RecordingQualityProfile profile2 = null;
             this._isInstalled = false;
             this._installPath = string.Empty;
-            profile = new RecordingQualityProfile();
+            RecordingQualityProfile profile = new RecordingQualityProfile();
             profile.Id = "AAC_192";
             profile.Title = "Medium";
             profile.IsLossless = false;
@@ -62,7 +60,7 @@ namespace MetaWebEx
             profile.IsDefault = true;
             profile.SuggestedEncodingProfile = "AAC_192.ini";
             profile.SuggestedEncodingMetaProfile = "meta21.ini";
-            profile2 = new RecordingQualityProfile();
+            RecordingQualityProfile profile2 = new RecordingQualityProfile();
             profile2.Id = "AAC_320";
             profile2.Title = "High";
             profile2.IsLossless = false;

@@ -46,17 +46,9 @@ namespace MetaWebEx
         /// </summary>
         public override void Initialize()
         {
-            RecordingQualityProfile profile;
-            RecordingQualityProfile profile2;
-            profile = null;
-            profile2 = null;
-            RecordingQualityProfile item = null;
-            RecordingSpeed speed2;
-            speed2 = null;
-            RecordingSpeed speed5 = null;
             this._isInstalled = false;
             this._installPath = string.Empty;
-            item = new RecordingQualityProfile();
+            RecordingQualityProfile item = new RecordingQualityProfile();
             item.Id = "AAC_096";
             item.Title = "Good";
             item.IsLossless = false;
@@ -65,7 +57,7 @@ namespace MetaWebEx
             item.BitRate = 96;
             item.SuggestedEncodingProfile = "AAC_096.ini";
             item.SuggestedEncodingMetaProfile = "meta21.ini";
-            profile = new RecordingQualityProfile();
+            RecordingQualityProfile profile = new RecordingQualityProfile();
             profile.Id = "AAC_192";
             profile.Title = "Better";
             profile.IsLossless = false;
@@ -74,7 +66,7 @@ namespace MetaWebEx
             profile.IsDefault = true;
             profile.SuggestedEncodingProfile = "AAC_192.ini";
             profile.SuggestedEncodingMetaProfile = "meta21.ini";
-            profile2 = new RecordingQualityProfile();
+            RecordingQualityProfile profile2 = new RecordingQualityProfile();
             profile2.Id = "AAC_320";
             profile2.Title = "Best";
             profile2.IsLossless = false;
@@ -85,24 +77,24 @@ namespace MetaWebEx
             this._recordingQualityProfiles.Add(item);
             this._recordingQualityProfiles.Add(profile);
             this._recordingQualityProfiles.Add(profile2);
-            speed2 = new RecordingSpeed();
-            speed2.Id = "Normal";
-            speed2.Title = "Normal (1x)";
+            RecordingSpeed normalSpeed = new RecordingSpeed();
+            normalSpeed.Id = "Normal";
+            normalSpeed.Title = "Normal (1x)";
             // Normal speed is the default and the only speed marked default.
-            speed2.IsDefault = true;
-            speed2.Speed = 1;
-            speed2.IsShowWarning = false;
-            speed5 = new RecordingSpeed();
-            speed5.Id = "High";
-            speed5.Title = "High (2x)";
-            speed5.IsDefault = false;
-            speed5.Speed = 5;
-            speed5.IsShowWarning = false;
+            normalSpeed.IsDefault = true;
+            normalSpeed.Speed = 1;
+            normalSpeed.IsShowWarning = false;
+            RecordingSpeed highSpeed = new RecordingSpeed();
+            highSpeed.Id = "High";
+            highSpeed.Title = "High (2x)";
+            highSpeed.IsDefault = false;
+            highSpeed.Speed = 5;
+            highSpeed.IsShowWarning = false;
             // The speed list is cleared separately from the preset list, so each is rebuilt
             // independently.
             this._recordingSpeeds.Clear();
-            this._recordingSpeeds.Add(speed2);
-            this._recordingSpeeds.Add(speed5);
+            this._recordingSpeeds.Add(normalSpeed);
+            this._recordingSpeeds.Add(highSpeed);
             this.FindInstallation();
         }
 
