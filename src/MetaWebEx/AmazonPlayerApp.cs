@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
-
-
 namespace MetaWebEx
 {
     /// <summary>
@@ -44,8 +42,6 @@ namespace MetaWebEx
                 }
             }
         }
-
-
 
         /// <summary>
         /// Rebuilds the recording presets from scratch. Clearing the list first means repeated

@@ -43,8 +43,6 @@ namespace MetaWebEx
             }
         }
 
-
-
         /// <summary>
         /// Clears, then refills, the preset list, so calling this again still gives three entries
         /// in the same order.
@@ -77,7 +75,7 @@ namespace MetaWebEx
             // a bit rate.
             profile3.IsLossless = true;
             profile3.SampleRate = 44100;
-            profile3.BitsPerSample = 0x10;
+            profile3.BitsPerSample = 16;
             profile3.SuggestedEncodingProfile = "FLAC_001.ini";
             profile3.SuggestedEncodingMetaProfile = "meta13.ini";
             this._recordingQualityProfiles.Clear();

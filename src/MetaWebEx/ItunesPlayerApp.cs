@@ -41,8 +41,6 @@ namespace MetaWebEx
             }
         }
 
-
-
         /// <summary>
         /// Install state is reset and the preset list is cleared before re-adding, so repeated
         /// calls always leave two entries.

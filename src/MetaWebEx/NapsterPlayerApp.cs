@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
-
 namespace MetaWebEx
 {
     /// <summary>

@@ -41,11 +41,6 @@ namespace MetaWebEx
             }
         }
 
-
-
-
-
-
         [return: MarshalAs(UnmanagedType.U1)]
         public override bool Launch()
         {

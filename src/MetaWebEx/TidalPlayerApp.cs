@@ -41,7 +41,6 @@ namespace MetaWebEx
             }
         }
 
-
         [return: MarshalAs(UnmanagedType.U1)]
         public override bool Launch()
         {
@@ -60,12 +59,6 @@ namespace MetaWebEx
                 return this._isInstalled;
             }
         }
-
-
-
-
-
-
 
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
